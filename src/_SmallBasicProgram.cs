@@ -58,12 +58,12 @@ internal sealed class _SmallBasicProgram
 		// The Play button is the only control at start-up. The shop and status buttons are created
 		// once, when it is clicked.
 		button10 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"Play"), ((Microsoft.SmallBasic.Library.Primitive)400), ((Microsoft.SmallBasic.Library.Primitive)300));
-		// The map is loaded from a fixed absolute path. The graphics window is then sized to the
+		// The map is loaded from the program's own folder. The graphics window is then sized to the
 		// image's own width and height, so the button coordinates used later assume that image.
-		imagepath = ((Microsoft.SmallBasic.Library.Primitive)"D:\\Small Basic\\world.png");
+		imagepath = Microsoft.SmallBasic.Library.Program.Directory + ((Microsoft.SmallBasic.Library.Primitive)"/world.png");
 		image = Microsoft.SmallBasic.Library.ImageList.LoadImage(imagepath);
-		width = Microsoft.SmallBasic.Library.ImageList.GetWidthOfImage(imagepath);
-		height = Microsoft.SmallBasic.Library.ImageList.GetHeightOfImage(imagepath);
+		width = Microsoft.SmallBasic.Library.ImageList.GetWidthOfImage(image);
+		height = Microsoft.SmallBasic.Library.ImageList.GetHeightOfImage(image);
 		Microsoft.SmallBasic.Library.GraphicsWindow.Width = width;
 		Microsoft.SmallBasic.Library.GraphicsWindow.Height = height;
 		Microsoft.SmallBasic.Library.GraphicsWindow.DrawImage(image, ((Microsoft.SmallBasic.Library.Primitive)0), ((Microsoft.SmallBasic.Library.Primitive)0));
