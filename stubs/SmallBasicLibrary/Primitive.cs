@@ -66,7 +66,8 @@ namespace Microsoft.SmallBasic.Library
 
         public override bool Equals(object obj) => obj is Primitive other && this == other;
 
-        public override int GetHashCode() => ToString().GetHashCode();
+        public override int GetHashCode() =>
+            TryNumber(text, out double number) ? number.GetHashCode() : ToString().GetHashCode();
 
         public override string ToString() => text ?? "";
     }

@@ -36,10 +36,12 @@ namespace Microsoft.SmallBasic.Library
     {
         public static class SmallBasicApplication
         {
+            /// <summary>Nothing to set up: the graphics window opens when it is first used.</summary>
             public static void BeginProgram()
             {
             }
 
+            /// <summary>Nothing to wait for: the program ends as its Main returns.</summary>
             public static void EndProgram()
             {
             }
