@@ -282,8 +282,8 @@ internal sealed class _SmallBasicProgram
                     numberbuy = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
                     // The cost is the unit price times the amount typed. Buying 12 wood at 7 needs
                     // at least 84 money and leaves money reduced by 84. The check allows money to
-                    // fall to exactly zero.
-                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((money >= (woodprice * numberbuy)))))
+                    // fall to exactly zero, and refuses an amount below zero.
+                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(((money >= (woodprice * numberbuy)) && (numberbuy >= ((Microsoft.SmallBasic.Library.Primitive)0))))))
                     {
                         money = money - (woodprice * numberbuy);
                         invwood = invwood + numberbuy;
@@ -309,7 +309,7 @@ internal sealed class _SmallBasicProgram
                 {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)"Please type in how much iron you want to buy"));
                     numberbuy = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((money >= (ironprice * numberbuy)))))
+                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(((money >= (ironprice * numberbuy)) && (numberbuy >= ((Microsoft.SmallBasic.Library.Primitive)0))))))
                     {
                         money = money - (ironprice * numberbuy);
                         inviron = inviron + numberbuy;
@@ -332,7 +332,7 @@ internal sealed class _SmallBasicProgram
                 {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)"Please type in how much oil you want to buy"));
                     numberbuy = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((money >= (oilprice * numberbuy)))))
+                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(((money >= (oilprice * numberbuy)) && (numberbuy >= ((Microsoft.SmallBasic.Library.Primitive)0))))))
                     {
                         money = money - (oilprice * numberbuy);
                         invoil = invoil + numberbuy;
@@ -360,9 +360,10 @@ internal sealed class _SmallBasicProgram
                 {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)"How much wood do you want to sell?"));
                     numbersell = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    // A sale is allowed only if the stock held is at least the amount typed.
-                    // Selling 5 iron at 30 adds 150 money and takes 5 from the iron count.
-                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((invwood >= numbersell))))
+                    // A sale is allowed only if the stock held is at least the amount typed, and
+                    // the amount is not below zero. Selling 5 iron at 30 adds 150 money and takes
+                    // 5 from the iron count.
+                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(((invwood >= numbersell) && (numbersell >= ((Microsoft.SmallBasic.Library.Primitive)0))))))
                     {
                         invwood = invwood - numbersell;
                         money = money + (numbersell * woodprice);
@@ -385,7 +386,7 @@ internal sealed class _SmallBasicProgram
                 {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)"How much iron do you want to sell?"));
                     numbersell = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((inviron >= numbersell))))
+                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(((inviron >= numbersell) && (numbersell >= ((Microsoft.SmallBasic.Library.Primitive)0))))))
                     {
                         inviron = inviron - numbersell;
                         money = money + (numbersell * ironprice);
@@ -408,7 +409,7 @@ internal sealed class _SmallBasicProgram
                 {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)"How much oil do you want to sell?"));
                     numbersell = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((invoil >= numbersell))))
+                    if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(((invoil >= numbersell) && (numbersell >= ((Microsoft.SmallBasic.Library.Primitive)0))))))
                     {
                         invoil = invoil - numbersell;
                         money = money + (numbersell * oilprice);

@@ -63,7 +63,7 @@ namespace SmallBasicProgram.Tests
         }
 
         [Fact]
-        public void BuyingPaysPriceTimesAmountAndNeverMoreThanTheMoney()
+        public void BuyingPaysPriceTimesAmountAndNeverMoreThanTheMoneyNorBelowZero()
         {
             using (var game = new Game())
             {
@@ -77,13 +77,17 @@ namespace SmallBasicProgram.Tests
                 game.Visit("Shop 2");
                 game.Type("buy", "oil", "100");
                 game.Expect("You don't have enough money");
+                game.Click("Shop 2");
+                game.Expect("Please type in 'wood', 'oil' or 'iron'");
+                game.Type("oil", "-5");
+                game.Expect("You don't have enough money");
                 Game.Window("Money: " + (800 - 3 * wood));
                 Game.Window("Oil In Inventory: 0");
             }
         }
 
         [Fact]
-        public void SellingAddsAmountTimesPriceAndNeverMoreThanTheStock()
+        public void SellingAddsAmountTimesPriceAndNeverMoreThanTheStockNorBelowZero()
         {
             using (var game = new Game())
             {
@@ -95,6 +99,10 @@ namespace SmallBasicProgram.Tests
                 int sold = game.Visit("Shop 2")["iron"].Price;
                 game.Type("sell", "iron", "3");
                 game.Expect("You don't have enough iron");
+                game.Click("Shop 2");
+                game.Expect("Please type in 'wood', 'oil' or 'iron'");
+                game.Type("wood", "-1");
+                game.Expect("You don't have enough wood");
                 game.Click("Shop 2");
                 game.Expect("Please type in 'wood', 'oil' or 'iron'");
                 game.Type("iron", "2");
