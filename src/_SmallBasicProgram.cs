@@ -6,7 +6,7 @@ internal sealed class _SmallBasicProgram
 	static Microsoft.SmallBasic.Library.Primitive inviron;
 	static Microsoft.SmallBasic.Library.Primitive invoil;
 	static Microsoft.SmallBasic.Library.Primitive shopclicked;
-	static Microsoft.SmallBasic.Library.Primitive button10;
+	static Microsoft.SmallBasic.Library.Primitive playbutton;
 	static Microsoft.SmallBasic.Library.Primitive imagepath;
 	static Microsoft.SmallBasic.Library.Primitive image;
 	static Microsoft.SmallBasic.Library.Primitive width;
@@ -16,11 +16,11 @@ internal sealed class _SmallBasicProgram
 	static Microsoft.SmallBasic.Library.Primitive button2;
 	static Microsoft.SmallBasic.Library.Primitive button3;
 	static Microsoft.SmallBasic.Library.Primitive button4;
-	static Microsoft.SmallBasic.Library.Primitive button5;
-	static Microsoft.SmallBasic.Library.Primitive button6;
-	static Microsoft.SmallBasic.Library.Primitive button7;
-	static Microsoft.SmallBasic.Library.Primitive button8;
-	static Microsoft.SmallBasic.Library.Primitive button9;
+	static Microsoft.SmallBasic.Library.Primitive moneybutton;
+	static Microsoft.SmallBasic.Library.Primitive woodbutton;
+	static Microsoft.SmallBasic.Library.Primitive ironbutton;
+	static Microsoft.SmallBasic.Library.Primitive oilbutton;
+	static Microsoft.SmallBasic.Library.Primitive youareherebutton;
 	static Microsoft.SmallBasic.Library.Primitive loaded;
 	static Microsoft.SmallBasic.Library.Primitive woodprice;
 	static Microsoft.SmallBasic.Library.Primitive ironprice;
@@ -57,7 +57,7 @@ internal sealed class _SmallBasicProgram
 		Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)"Good luck!"));
 		// The Play button is the only control at start-up. The shop and status buttons are created
 		// once, when it is clicked.
-		button10 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"Play"), ((Microsoft.SmallBasic.Library.Primitive)400), ((Microsoft.SmallBasic.Library.Primitive)300));
+		playbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"Play"), ((Microsoft.SmallBasic.Library.Primitive)400), ((Microsoft.SmallBasic.Library.Primitive)300));
 		// The map is loaded from the program's own folder. The graphics window is then sized to the
 		// image's own width and height, so the button coordinates used later assume that image.
 		imagepath = Microsoft.SmallBasic.Library.Program.Directory + ((Microsoft.SmallBasic.Library.Primitive)"/world.png");
@@ -102,18 +102,18 @@ internal sealed class _SmallBasicProgram
 		}
 		// Pressing Play swaps the single start button for the four shop buttons and the four
 		// status labels. Money and stock are shown at their starting values.
-		if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((buttonclicked == button10))))
+		if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((buttonclicked == playbutton))))
 		{
 			Microsoft.SmallBasic.Library.Sound.PlayChime();
-			Microsoft.SmallBasic.Library.Controls.Remove(button10);
+			Microsoft.SmallBasic.Library.Controls.Remove(playbutton);
 			button1 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"Shop 1"), ((Microsoft.SmallBasic.Library.Primitive)550), ((Microsoft.SmallBasic.Library.Primitive)180));
 			button2 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"Shop 2"), ((Microsoft.SmallBasic.Library.Primitive)350), ((Microsoft.SmallBasic.Library.Primitive)250));
 			button3 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"Shop 3"), ((Microsoft.SmallBasic.Library.Primitive)400), ((Microsoft.SmallBasic.Library.Primitive)400));
 			button4 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"Shop 4"), ((Microsoft.SmallBasic.Library.Primitive)175), ((Microsoft.SmallBasic.Library.Primitive)250));
-			button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
-			button6 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
-			button7 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
-			button8 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
+			moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+			woodbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
+			ironbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
+			oilbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
 		}
 		// Only the four shop buttons enter this branch. The Play button and the money and stock
 		// buttons are handled above or ignored, so clicking a money or stock label does nothing
@@ -151,38 +151,38 @@ internal sealed class _SmallBasicProgram
 				money = money - ((Microsoft.SmallBasic.Library.Primitive)100);
 				// Button captions here act as the money and stock display. A caption is changed by
 				// removing the button and adding a new one with the same text layout at the same
-				// place. button5 must be replaced, not added again, or the old money label would
+				// place. moneybutton must be replaced, not added again, or the old money label would
 				// stay underneath.
-				Microsoft.SmallBasic.Library.Controls.Remove(button5);
-				button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+				Microsoft.SmallBasic.Library.Controls.Remove(moneybutton);
+				moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
 				if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((buttonclicked == button1))))
 				{
-					// button9 marks where the player is. On the first visit it has never been
+					// youareherebutton marks where the player is. On the first visit it has never been
 					// assigned. Later visits remove the old marker before placing a new one 30
 					// pixels below the chosen shop.
-					Microsoft.SmallBasic.Library.Controls.Remove(button9);
-					button9 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)550), ((Microsoft.SmallBasic.Library.Primitive)210));
+					Microsoft.SmallBasic.Library.Controls.Remove(youareherebutton);
+					youareherebutton = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)550), ((Microsoft.SmallBasic.Library.Primitive)210));
 					currentshop = ((Microsoft.SmallBasic.Library.Primitive)"Shop 1");
 					loaded = ((Microsoft.SmallBasic.Library.Primitive)1);
 				}
 				if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((buttonclicked == button2))))
 				{
-					Microsoft.SmallBasic.Library.Controls.Remove(button9);
-					button9 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)350), ((Microsoft.SmallBasic.Library.Primitive)280));
+					Microsoft.SmallBasic.Library.Controls.Remove(youareherebutton);
+					youareherebutton = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)350), ((Microsoft.SmallBasic.Library.Primitive)280));
 					currentshop = ((Microsoft.SmallBasic.Library.Primitive)"Shop 2");
 					loaded = ((Microsoft.SmallBasic.Library.Primitive)1);
 				}
 				if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((buttonclicked == button3))))
 				{
-					Microsoft.SmallBasic.Library.Controls.Remove(button9);
-					button9 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)400), ((Microsoft.SmallBasic.Library.Primitive)430));
+					Microsoft.SmallBasic.Library.Controls.Remove(youareherebutton);
+					youareherebutton = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)400), ((Microsoft.SmallBasic.Library.Primitive)430));
 					currentshop = ((Microsoft.SmallBasic.Library.Primitive)"Shop 3");
 					loaded = ((Microsoft.SmallBasic.Library.Primitive)1);
 				}
 				if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((buttonclicked == button4))))
 				{
-					Microsoft.SmallBasic.Library.Controls.Remove(button9);
-					button9 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)175), ((Microsoft.SmallBasic.Library.Primitive)280));
+					Microsoft.SmallBasic.Library.Controls.Remove(youareherebutton);
+					youareherebutton = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"You Are Here"), ((Microsoft.SmallBasic.Library.Primitive)175), ((Microsoft.SmallBasic.Library.Primitive)280));
 					currentshop = ((Microsoft.SmallBasic.Library.Primitive)"Shop 4");
 					loaded = ((Microsoft.SmallBasic.Library.Primitive)1);
 				}
@@ -291,14 +291,14 @@ internal sealed class _SmallBasicProgram
                         // After a trade, all four status buttons are rebuilt, even the ones whose
                         // value did not change. This keeps the money and every stock count in step
                         // with the variables.
-                        Microsoft.SmallBasic.Library.Controls.Remove(button5);
-                        button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button6);
-                        button6 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button7);
-                        button7 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button8);
-                        button8 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
+                        Microsoft.SmallBasic.Library.Controls.Remove(moneybutton);
+                        moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+                        Microsoft.SmallBasic.Library.Controls.Remove(woodbutton);
+                        woodbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
+                        Microsoft.SmallBasic.Library.Controls.Remove(ironbutton);
+                        ironbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
+                        Microsoft.SmallBasic.Library.Controls.Remove(oilbutton);
+                        oilbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
                     }
                     else
                     {
@@ -314,14 +314,14 @@ internal sealed class _SmallBasicProgram
                         money = money - (ironprice * numberbuy);
                         inviron = inviron + numberbuy;
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((Microsoft.SmallBasic.Library.Primitive)"Thank you for buying ") + numberbuy) + ((Microsoft.SmallBasic.Library.Primitive)" iron"))));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button5);
-                        button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button6);
-                        button6 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button7);
-                        button7 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button8);
-                        button8 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
+                        Microsoft.SmallBasic.Library.Controls.Remove(moneybutton);
+                        moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+                        Microsoft.SmallBasic.Library.Controls.Remove(woodbutton);
+                        woodbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
+                        Microsoft.SmallBasic.Library.Controls.Remove(ironbutton);
+                        ironbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
+                        Microsoft.SmallBasic.Library.Controls.Remove(oilbutton);
+                        oilbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
                     }
                     else
                     {
@@ -337,14 +337,14 @@ internal sealed class _SmallBasicProgram
                         money = money - (oilprice * numberbuy);
                         invoil = invoil + numberbuy;
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((Microsoft.SmallBasic.Library.Primitive)"Thank you for buying ") + numberbuy) + ((Microsoft.SmallBasic.Library.Primitive)" oil"))));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button5);
-                        button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button6);
-                        button6 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button7);
-                        button7 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button8);
-                        button8 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
+                        Microsoft.SmallBasic.Library.Controls.Remove(moneybutton);
+                        moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+                        Microsoft.SmallBasic.Library.Controls.Remove(woodbutton);
+                        woodbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
+                        Microsoft.SmallBasic.Library.Controls.Remove(ironbutton);
+                        ironbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
+                        Microsoft.SmallBasic.Library.Controls.Remove(oilbutton);
+                        oilbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
                     }
                     else
                     {
@@ -368,14 +368,14 @@ internal sealed class _SmallBasicProgram
                         invwood = invwood - numbersell;
                         money = money + (numbersell * woodprice);
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((Microsoft.SmallBasic.Library.Primitive)"Thank you for selling ") + numbersell) + ((Microsoft.SmallBasic.Library.Primitive)" wood"))));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button5);
-                        button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button6);
-                        button6 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button7);
-                        button7 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button8);
-                        button8 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
+                        Microsoft.SmallBasic.Library.Controls.Remove(moneybutton);
+                        moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+                        Microsoft.SmallBasic.Library.Controls.Remove(woodbutton);
+                        woodbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
+                        Microsoft.SmallBasic.Library.Controls.Remove(ironbutton);
+                        ironbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
+                        Microsoft.SmallBasic.Library.Controls.Remove(oilbutton);
+                        oilbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
                     }
                     else
                     {
@@ -391,14 +391,14 @@ internal sealed class _SmallBasicProgram
                         inviron = inviron - numbersell;
                         money = money + (numbersell * ironprice);
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((Microsoft.SmallBasic.Library.Primitive)"Thank you for selling ") + numbersell) + ((Microsoft.SmallBasic.Library.Primitive)" iron"))));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button5);
-                        button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button6);
-                        button6 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button7);
-                        button7 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button8);
-                        button8 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
+                        Microsoft.SmallBasic.Library.Controls.Remove(moneybutton);
+                        moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+                        Microsoft.SmallBasic.Library.Controls.Remove(woodbutton);
+                        woodbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
+                        Microsoft.SmallBasic.Library.Controls.Remove(ironbutton);
+                        ironbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
+                        Microsoft.SmallBasic.Library.Controls.Remove(oilbutton);
+                        oilbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
                     }
                     else
                     {
@@ -414,14 +414,14 @@ internal sealed class _SmallBasicProgram
                         invoil = invoil - numbersell;
                         money = money + (numbersell * oilprice);
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((Microsoft.SmallBasic.Library.Primitive)"Thank you for selling ") + numbersell) + ((Microsoft.SmallBasic.Library.Primitive)" oil"))));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button5);
-                        button5 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button6);
-                        button6 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button7);
-                        button7 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
-                        Microsoft.SmallBasic.Library.Controls.Remove(button8);
-                        button8 = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
+                        Microsoft.SmallBasic.Library.Controls.Remove(moneybutton);
+                        moneybutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Money: ") + money)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)50));
+                        Microsoft.SmallBasic.Library.Controls.Remove(woodbutton);
+                        woodbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Wood In Inventory: ") + invwood)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)80));
+                        Microsoft.SmallBasic.Library.Controls.Remove(ironbutton);
+                        ironbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Iron In Inventory: ") + inviron)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)110));
+                        Microsoft.SmallBasic.Library.Controls.Remove(oilbutton);
+                        oilbutton = Microsoft.SmallBasic.Library.Controls.AddButton(((((Microsoft.SmallBasic.Library.Primitive)"Oil In Inventory: ") + invoil)), ((Microsoft.SmallBasic.Library.Primitive)50), ((Microsoft.SmallBasic.Library.Primitive)140));
                     }
                     else
                     {
