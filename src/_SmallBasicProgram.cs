@@ -257,9 +257,9 @@ internal sealed class _SmallBasicProgram
             {
                 Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)" "));
                 Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((Microsoft.SmallBasic.Library.Primitive)"Welcome To ") + currentshop) + ((Microsoft.SmallBasic.Library.Primitive)"!"))));
-                Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((((((Microsoft.SmallBasic.Library.Primitive)"Wood = ") + woodprice) + ((Microsoft.SmallBasic.Library.Primitive)" per unit    ")) + pricegoodwood))))));
-                Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((((((Microsoft.SmallBasic.Library.Primitive)"Iron = ") + ironprice) + ((Microsoft.SmallBasic.Library.Primitive)" per unit    ")) + pricegoodiron))))));
-                Microsoft.SmallBasic.Library.TextWindow.WriteLine((((((((((Microsoft.SmallBasic.Library.Primitive)"Oil = ") + oilprice) + ((Microsoft.SmallBasic.Library.Primitive)" per unit    ")) + pricegoodoil))))));
+                Microsoft.SmallBasic.Library.TextWindow.WriteLine(((((((Microsoft.SmallBasic.Library.Primitive)"Wood = ") + woodprice) + ((Microsoft.SmallBasic.Library.Primitive)" per unit    ")) + pricegoodwood)));
+                Microsoft.SmallBasic.Library.TextWindow.WriteLine(((((((Microsoft.SmallBasic.Library.Primitive)"Iron = ") + ironprice) + ((Microsoft.SmallBasic.Library.Primitive)" per unit    ")) + pricegoodiron)));
+                Microsoft.SmallBasic.Library.TextWindow.WriteLine(((((((Microsoft.SmallBasic.Library.Primitive)"Oil = ") + oilprice) + ((Microsoft.SmallBasic.Library.Primitive)" per unit    ")) + pricegoodoil)));
                 Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)"Please type in 'buy', 'sell', or 'cancel'"));
                 // TextWindow.Read blocks this button handler until the player presses Enter.
                 // Clicks on the map are acted on only after the console question has been
